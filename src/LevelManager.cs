@@ -51,6 +51,7 @@ public class LevelManager : MonoBehaviour
 
         TimerClockValue = 0;
         Timer = false;
+        StartCoroutine(WaitAndActive1(1f));
 
         Instantiate(MusicVolumeAudioSource, MusicVolumeAudioSource.transform.position, MusicVolumeAudioSource.transform.rotation);
         Instantiate(SoundFxVolumeAudioSource, SoundFxVolumeAudioSource.transform.position, SoundFxVolumeAudioSource.transform.rotation);
