@@ -27,6 +27,7 @@ public class GameOver : MonoBehaviour {
 		PlayerCar = GameObject.FindGameObjectWithTag("Player").transform;
 		// Reset per scene, so at most one ad is shown per scene load even after repeated crashes.
 		adCounter = 0;
+		gameOverValue = false;
 	}
 	
 	// Update is called once per frame
