@@ -13,7 +13,8 @@ public class AccelerometerInput : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		// Tilt steering runs only when the player chose tilt on the car select screen.
+		enabled = SelectCarManager.Tilt;
 	}
 	
 	// Update is called once per frame
