@@ -533,10 +533,10 @@ public class LevelCompleted : MonoBehaviour {
 				Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_10", 100.0f, (bool success) => {
 				});
 			}
-			// Level 10 sets only its own flag and does not unlock level 11.
 			if(_Level10.activeInHierarchy)
 			{
 				PlayerPrefs.SetInt("Level10Unlock", 1);
+				PlayerPrefs.SetInt("Level11Unlock", 1);
 				
 			}
 			if(_Level11.activeInHierarchy)
