@@ -26,7 +26,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         public Vector3 eulerAngles;
-        public static Quaternion identity => new Quaternion();
     }
 
     public struct Rect
@@ -233,7 +232,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Scripts() =>
-            scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).Where(b => b.enabled && b.gameObject.activeInHierarchy && scene.Contains(b.gameObject));
+            scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).Where(b => b.enabled && b.gameObject.activeInHierarchy);
 
         static void Call(MonoBehaviour b, string method)
         {
@@ -388,7 +387,7 @@ namespace UnityEngine
         public string className;
         public List<(string method, object[] args)> calls = new List<(string, object[])>();
 
-        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+        public AndroidJavaObject(string className) { this.className = className; }
 
         /// <summary>The builder calls the scripts make return the object itself.</summary>
         public T Call<T>(string methodName, params object[] args)
