@@ -81,10 +81,10 @@ public static class Host
             Console.WriteLine(method + "_Button is not interactable");
             return;
         }
-        var script = Engine.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>())
-            .FirstOrDefault(s => s.GetType().GetMethod(method, Type.EmptyTypes) != null)
-            ?? throw new ArgumentException("no button for " + method + " in this scene");
-        Engine.Guard(() => script.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null));
+        var (script, handler) = Engine.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>())
+            .Select(s => (s, s.GetType().GetMethod(method, Type.EmptyTypes))).FirstOrDefault(p => p.Item2 != null);
+        if (script == null) throw new ArgumentException("no button for " + method + " in this scene");
+        Engine.Guard(() => handler.Invoke(script, null));
     }
 
     static void Show(string name)
