@@ -59,6 +59,7 @@ public class LevelCompleted : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		PlayerCar = GameObject.FindGameObjectWithTag("Player").transform;
+		LevelCompleteValue = false;
 	}
 	
 	// Update is called once per frame

@@ -134,6 +134,17 @@ public class RaceTests : Play
     }
 
     [Fact]
+    public void NextLevel_WithinTheGlide_TheNextRaceHasItsControls()
+    {
+        Race(1);
+        Run("finish", "wait 1", "tap NEXTLEVEL");
+        Assert.True(Shown("_Level2"));
+        Assert.True(Shown("gas") && Shown("brake") && Shown("right") && Shown("left"));
+        Assert.NotEqual(RigidbodyConstraints.FreezeAll, Get<Rigidbody>("PlayerCar").constraints);
+        Assert.True(Get<RCCCarCamera>("cam").enabled);
+    }
+
+    [Fact]
     public void SkipLevel_OnlyAWatchedAdSkips()
     {
         Race(1);
