@@ -22,6 +22,11 @@ public class AccelerometerInput : MonoBehaviour {
 		if(Input.acceleration.x>0.15f)
 		{
 			right.GetComponent<RCCUIController>().input += Time.deltaTime*1.5f;
+			left.GetComponent<RCCUIController>().input -= Time.deltaTime*3f;
+			if(left.GetComponent<RCCUIController>().input<0f)
+			{
+				left.GetComponent<RCCUIController>().input = 0f;
+			}
 			if(right.GetComponent<RCCUIController>().input>1.0f)
 			{
 				right.GetComponent<RCCUIController>().input = 1.0f;
@@ -30,6 +35,11 @@ public class AccelerometerInput : MonoBehaviour {
 		else if(Input.acceleration.x<-0.15f)
 		{
 			left.GetComponent<RCCUIController>().input += Time.deltaTime*1.5f;
+			right.GetComponent<RCCUIController>().input -= Time.deltaTime*3f;
+			if(right.GetComponent<RCCUIController>().input<0f)
+			{
+				right.GetComponent<RCCUIController>().input = 0f;
+			}
 			if(left.GetComponent<RCCUIController>().input>1.0f)
 			{
 				left.GetComponent<RCCUIController>().input = 1.0f;

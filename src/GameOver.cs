@@ -15,6 +15,7 @@ public class GameOver : MonoBehaviour {
 	public GameObject ParticleSystem1;
 	public GameObject ParticleSystem2;
 	public static bool gameOverValue;
+	private bool crashed;
 
 	private UnityAdsExample unityAdsExample = new UnityAdsExample();
 	/// <summary>
@@ -38,8 +39,9 @@ public class GameOver : MonoBehaviour {
 	{
 		// Checking LevelCompleteValue keeps a crash after the finish line from also triggering
 		// game over.
-		if(coll.collider.gameObject.layer == LayerMask.NameToLayer("Plane") && LevelCompleted.LevelCompleteValue == false)
+		if(coll.collider.gameObject.layer == LayerMask.NameToLayer("Plane") && LevelCompleted.LevelCompleteValue == false && crashed == false)
 		{
+			crashed = true;
 			Instantiate (ParticleSystem0, PlayerCar.transform.position, PlayerCar.transform.rotation);
 			StartCoroutine(WaitAndMove(2));
 		}

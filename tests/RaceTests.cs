@@ -221,5 +221,7 @@ public class RaceTests : Play
         Assert.Equal(1, Get<RCCUIController>("left").input);
         Run("tilt 0", "wait 0.1");
         Assert.InRange(Get<RCCUIController>("left").input, 0.6f, 0.7f);
+        Run("tilt 0.5", "wait 0.4");
+        Assert.Equal(0, Get<RCCUIController>("left").input);
     }
 }
